@@ -83,7 +83,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void a_drag_moves_the_egg_two_and_a_half_times_within_the_play_area ()
+	public void each_game_starts_the_music_at_the_next_offset_and_a_drag_moves_the_egg_within_the_play_area ()
 	{
 		var offsets = new[] { 1, 2, 3, 4 }.Select (i => {
 			start_game ();
