@@ -149,12 +149,15 @@ namespace UnityEngine
 	public class Resources
 	{
 		static string folder = Path.Combine (AppContext.BaseDirectory, "Resources");
+		static Dictionary<string, Object> loaded = new Dictionary<string, Object> ();
 
 		public static Object Load (string path)
 		{
+			Object asset;
+			if (loaded.TryGetValue (path, out asset)) return asset;
 			var dir = Path.Combine (folder, Path.GetDirectoryName (path));
 			var file = Directory.Exists (dir) ? Directory.GetFiles (dir, Path.GetFileName (path) + ".*").FirstOrDefault () : null;
-			return file == null ? null : load (file);
+			return loaded [path] = file == null ? null : load (file);
 		}
 
 		public static Object[] LoadAll (string path, Type systemTypeInstance)
