@@ -101,16 +101,16 @@ public class GameTests
 	[Fact]
 	public void caught_seeds_score_combo_and_raise_the_best_on_the_hud ()
 	{
-		SaveData.heightScore = 3;
+		SaveData.highScore = 3;
 		start_game ();
 		put_on_egg (Seed.Create ());
 		Assert.Equal (1, GameParams.score);
-		Assert.False (Result.isGotHeightScore);
+		Assert.False (Result.isGotHighScore);
 		put_on_egg (Seed.Create ());
 		Assert.Equal (5, GameParams.score);
 		Assert.True (shows ("2Combo!!!"));
-		Assert.Equal (5, SaveData.heightScore);
-		Assert.True (Result.isGotHeightScore);
+		Assert.Equal (5, SaveData.highScore);
+		Assert.True (Result.isGotHighScore);
 		Assert.True (shows ("5") && shows ("HISCORE 5"));
 		Player.command ("wait 0.6");
 		put_on_egg (Seed.Create ());
@@ -185,7 +185,7 @@ public class GameTests
 	[Fact]
 	public void a_new_best_flashes_then_the_new_record_slides_away ()
 	{
-		Result.isGotHeightScore = true;
+		Result.isGotHighScore = true;
 		run ("Result", "wait 1.3");
 		Assert.NotNull (GameObject.Find ("Flash01(Clone)"));
 		Assert.NotNull (GameObject.Find ("menu/NewRecord"));
@@ -209,9 +209,9 @@ public class GameTests
 		Assert.False (SaveData.IsUnlocked (1));
 		SaveData.UnlockStage (1);
 		GameParams.stage = 1;
-		SaveData.heightScore = 9;
+		SaveData.highScore = 9;
 		GameParams.stage = 0;
-		Assert.Equal (0, SaveData.heightScore);
+		Assert.Equal (0, SaveData.highScore);
 		Assert.True (SaveData.IsUnlocked (1));
 	}
 
@@ -219,7 +219,7 @@ public class GameTests
 	public void the_debug_menu_reloads_and_resets_the_data ()
 	{
 		SaveData.totalScore = 40;
-		SaveData.heightScore = 12;
+		SaveData.highScore = 12;
 		SaveData.UnlockStage (3);
 		run ("Game");
 		var first_egg = egg ();
@@ -228,7 +228,7 @@ public class GameTests
 		Assert.Equal (40, SaveData.totalScore);
 		Player.command ("tap 290 60");
 		Assert.Equal (0, SaveData.totalScore);
-		Assert.Equal (0, SaveData.heightScore);
+		Assert.Equal (0, SaveData.highScore);
 		Assert.False (SaveData.IsUnlocked (3));
 	}
 

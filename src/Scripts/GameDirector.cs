@@ -21,7 +21,7 @@ public class GameDirector : BaconActor
 	public void Awake ()
 	{
 		GameParams.Initialize ();
-		Result.isGotHeightScore = false;
+		Result.isGotHighScore = false;
 		TitleBgm.Stop ();
 
 		audio.time = (float)start_times[start_times_index];

@@ -4,7 +4,7 @@ using UnityEngine;
 public class GameScore : MonoBehaviour
 {
 	protected BaconText score_text;
-	protected BaconText height_score_text;
+	protected BaconText high_score_text;
 
 	public void Start ()
 	{
@@ -16,13 +16,13 @@ public class GameScore : MonoBehaviour
 		score_text.textMesh.color = new Color (1, 1, 1, 0.1f);
 		score_text.anchor = TextAnchor.MiddleCenter;
 
-		height_score_text = BaconText.Create (string.Empty);
-		height_score_text.anchor = TextAnchor.UpperLeft;
+		high_score_text = BaconText.Create (string.Empty);
+		high_score_text.anchor = TextAnchor.UpperLeft;
 	}
 
 	public void Update ()
 	{
 		score_text.text = GameParams.score.ToString ();
-		height_score_text.text = "HISCORE " + SaveData.heightScore.ToString ();
+		high_score_text.text = "HISCORE " + SaveData.highScore.ToString ();
 	}
 }

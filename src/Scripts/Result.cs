@@ -12,7 +12,7 @@ public class Result : BaconActor {
   protected float FADEOUT_TIME = 0.2f;
 
   [System.NonSerialized]
-  public static bool isGotHeightScore = false;
+  public static bool isGotHighScore = false;
 
   protected BaconTexture neon;
   protected BaconTexture unlock_tex;
@@ -72,7 +72,7 @@ public class Result : BaconActor {
     hard.SetPosition((int)Bacon.center.x, (int)(hh-120));
     hard.anchor = TextAnchor.MiddleCenter;
     
-    BaconText btheo = BaconText.Create("自己ベスト: "+SaveData.heightScore+"人");
+    BaconText btheo = BaconText.Create("自己ベスト: "+SaveData.highScore+"人");
     btheo.SetPosition((int)Bacon.center.x, (int)(hh+80));
     btheo.anchor = TextAnchor.MiddleCenter;
     
@@ -102,7 +102,7 @@ public class Result : BaconActor {
     }
     
     // 新記録演出
-    if(isGotHeightScore) {
+    if(isGotHighScore) {
       new_record_fader = BaconTexture.Create(null);
       float w = Bacon.screen.width;
       float h = Bacon.screen.height;

@@ -4,7 +4,7 @@ using UnityEngine;
 public class SaveData
 {
 
-	public static int heightScore {
+	public static int highScore {
 		get {
 			return PlayerPrefs.GetInt ("height_score_" + GameParams.stage);
 		}
@@ -48,7 +48,7 @@ public class SaveData
 
 		for (var i = 0; i < 4; ++i) {
 			GameParams.stage = i;
-			heightScore = 0;
+			highScore = 0;
 			LockStage (i);
 		}
 

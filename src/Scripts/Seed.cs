@@ -59,8 +59,8 @@ public class Seed : FlyingActor
 			}
 			hit_time = Time.time;
 
-			if (!Result.isGotHeightScore) Result.isGotHeightScore = (GameParams.score > SaveData.heightScore);
-			SaveData.heightScore = Mathf.Max (SaveData.heightScore, GameParams.score);
+			if (!Result.isGotHighScore) Result.isGotHighScore = (GameParams.score > SaveData.highScore);
+			SaveData.highScore = Mathf.Max (SaveData.highScore, GameParams.score);
 			
 			Destroy (this.gameObject);
 			SoundEffector.Play("bui");
