@@ -53,43 +53,43 @@ public class Result : BaconActor {
   /* スコア描画 */
   public void render_score() {
     /* スコア描画 */
-    float hh = Bacon.center.y-214-100;
+    float panel_y = Bacon.center.y-214-100;
     
     // バック
     BaconTexture btex_back = BaconTexture.Create("menu/scorewrap");
-    btex_back.SetPosition((int)Bacon.center.x, (int)hh);
+    btex_back.SetPosition((int)Bacon.center.x, (int)panel_y);
     scale_bacon(btex_back);
     
     // ネオン
     neon = BaconTexture.Create("menu/neon");
-    neon.SetPosition((int)Bacon.center.x, (int)hh, -1);
+    neon.SetPosition((int)Bacon.center.x, (int)panel_y, -1);
     scale_bacon(neon);
 
 
     int stage = GameParams.stage;
-    string life = new string[]{"ノーマルモード","ハードモード","スーバーハードモード","ウルトラハードモード"}[stage];
-    BaconText hard = BaconText.Create(life);
-    hard.SetPosition((int)Bacon.center.x, (int)(hh-120));
-    hard.anchor = TextAnchor.MiddleCenter;
+    string mode_name = new string[]{"ノーマルモード","ハードモード","スーバーハードモード","ウルトラハードモード"}[stage];
+    BaconText mode_text = BaconText.Create(mode_name);
+    mode_text.SetPosition((int)Bacon.center.x, (int)(panel_y-120));
+    mode_text.anchor = TextAnchor.MiddleCenter;
     
-    BaconText btheo = BaconText.Create("自己ベスト: "+SaveData.highScore+"人");
-    btheo.SetPosition((int)Bacon.center.x, (int)(hh+80));
-    btheo.anchor = TextAnchor.MiddleCenter;
+    BaconText best_text = BaconText.Create("自己ベスト: "+SaveData.highScore+"人");
+    best_text.SetPosition((int)Bacon.center.x, (int)(panel_y+80));
+    best_text.anchor = TextAnchor.MiddleCenter;
     
-    BaconText attro = BaconText.Create("トータル: "+SaveData.totalScore+"人");
-    attro.SetPosition((int)Bacon.center.x, (int)(hh+120));
-    attro.anchor = TextAnchor.MiddleCenter;
+    BaconText total_text = BaconText.Create("トータル: "+SaveData.totalScore+"人");
+    total_text.SetPosition((int)Bacon.center.x, (int)(panel_y+120));
+    total_text.anchor = TextAnchor.MiddleCenter;
           
-    BaconText dead = BaconText.Create("人誕生");
-    dead.SetPosition((int)(Bacon.center.x+48), (int)(hh+16));
-    dead.textMesh.fontSize = 48;
-    dead.anchor = TextAnchor.MiddleLeft;
+    BaconText unit_text = BaconText.Create("人誕生");
+    unit_text.SetPosition((int)(Bacon.center.x+48), (int)(panel_y+16));
+    unit_text.textMesh.fontSize = 48;
+    unit_text.anchor = TextAnchor.MiddleLeft;
     
-    BaconText scoreto_r = BaconText.Create(GameParams.score.ToString());
-    scoreto_r.SetPosition((int)(Bacon.center.x+36), (int)(hh-14));
-    scoreto_r.textMesh.characterSize = 0.15f;
-    scoreto_r.textMesh.fontSize = 108;
-    scoreto_r.anchor = TextAnchor.MiddleRight;
+    BaconText score_text = BaconText.Create(GameParams.score.ToString());
+    score_text.SetPosition((int)(Bacon.center.x+36), (int)(panel_y-14));
+    score_text.textMesh.characterSize = 0.15f;
+    score_text.textMesh.fontSize = 108;
+    score_text.anchor = TextAnchor.MiddleRight;
 
     // unlock check
     if(stage < 3 && SaveData.IsUnlocked(stage+1) == false && GameParams.score >= GameParams.unlock_score) {
@@ -97,7 +97,7 @@ public class Result : BaconActor {
       
       string[] tex_postfix = new string[] { "Hard", "Super", "Pro" };
       unlock_tex = BaconTexture.Create("menu/Unlock"+tex_postfix[stage]);
-      unlock_tex.SetPosition((int)Bacon.center.x, (int)hh, -2);
+      unlock_tex.SetPosition((int)Bacon.center.x, (int)panel_y, -2);
       scale_bacon(unlock_tex);
     }
     
@@ -116,10 +116,9 @@ public class Result : BaconActor {
   
   /* 新記録エフェクト */
   public void create_new_record_effect() {
-    string assetPath = "Flash01";
-    UnityEngine.Object cameraObject = Resources.Load(assetPath);
-    GameObject camera = Instantiate(cameraObject) as GameObject;
-    camera.gameObject.layer = LayerMask.NameToLayer("BaconIgnore");
+    UnityEngine.Object flash_resource = Resources.Load("Flash01");
+    GameObject flash = Instantiate(flash_resource) as GameObject;
+    flash.gameObject.layer = LayerMask.NameToLayer("BaconIgnore");
   }
 
   // Update is called once per frame
