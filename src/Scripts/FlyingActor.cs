@@ -23,8 +23,8 @@ public class FlyingActor : BaconActor
 
 	public void init (BaconTexture bacon)
 	{
-		var gamePrams = (GameParams)GameObject.Find("GameParams").GetComponent(typeof(GameParams));
-		speed = gamePrams.paramSpeed;
+		var game_params = (GameParams)GameObject.Find("GameParams").GetComponent(typeof(GameParams));
+		speed = game_params.paramSpeed;
 
 		this.bacon = bacon;
 		dir = rand (4);

@@ -10,9 +10,9 @@ public class SeedController : BaconMonoBehaviour
 	
 	public void Start ()
 	{
-		var game_prams = (GameParams)GameObject.Find("GameParams").GetComponent(typeof(GameParams));
-		seed_wait_max = game_prams.paramSeedWait;
-		virus_wait_max = game_prams.paramVirusWait;
+		var game_params = (GameParams)GameObject.Find("GameParams").GetComponent(typeof(GameParams));
+		seed_wait_max = game_params.paramSeedWait;
+		virus_wait_max = game_params.paramVirusWait;
 	}
 
 	public void Update ()
