@@ -19,7 +19,7 @@ public class BeforeGame : BaconActor
 
 		create_swipebd_tex ("game/swipebd", -10);
 		create_swipebd_tex ("menu/howto_2", -11);
-		update_action (new System.Action (act_main));
+		update_action (act_main);
 	}
 
 	public void Update ()
@@ -29,7 +29,7 @@ public class BeforeGame : BaconActor
 
 	public void act_main ()
 	{		
-		if (action_timer > 2) update_action (new System.Action (act_fadeout));
+		if (action_timer > 2) update_action (act_fadeout);
 	}
 
 	public void act_fadeout ()

@@ -25,9 +25,9 @@ public class Egg : BaconActor
 
 	#region properties
 
-	public object touchEnable {
+	public bool touchEnable {
 		set {
-			is_touch_enable = (bool)value;
+			is_touch_enable = value;
 		}
 	}
 
@@ -56,7 +56,7 @@ public class Egg : BaconActor
 		bacon.width *= RENDER_SCALE;
 		bacon.height *= RENDER_SCALE;
 
-		update_action (new System.Action (act_playing));
+		update_action (act_playing);
 	}
 
 	public void Update ()

@@ -33,19 +33,19 @@ public class FlyingActor : BaconActor
 		if(dir == 0){
 			bacon.x = rand (screen_w);
 			bacon.y = screen_h;
-			update_action (new System.Action (act_update_up));
+			update_action (act_update_up);
 		}else if(dir == 1){
 			bacon.x = screen_w;
 			bacon.y = rand (screen_h);
-			update_action (new System.Action (act_update_left));
+			update_action (act_update_left);
 		}else if(dir == 2){
 			bacon.x = rand (screen_w);
 			bacon.y = 0;
-			update_action (new System.Action (act_update_down));
+			update_action (act_update_down);
 		}else if(dir == 3){
 			bacon.x = 0;
 			bacon.y = rand (screen_h);
-			update_action (new System.Action (act_update_right));
+			update_action (act_update_right);
 		}
 	}
 

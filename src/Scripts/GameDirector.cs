@@ -35,7 +35,7 @@ public class GameDirector : BaconActor
 		egg = Egg.Create ();
 		create_swipebd ();
 		create_fader ();
-		update_action (new System.Action (act_start));
+		update_action (act_start);
 	}
 
 	public void Update ()
@@ -48,7 +48,7 @@ public class GameDirector : BaconActor
 		fader_alpha = (FADEIN_TIME - action_timer) / FADEIN_TIME;
 		if (action_timer > FADEIN_TIME) {
 			show_fader (false);
-			update_action (new System.Action (act_game));
+			update_action (act_game);
 		}
 	}
 
@@ -58,14 +58,14 @@ public class GameDirector : BaconActor
 		if (GameParams.miss_count > 0) {
 			egg.touchEnable = false;
 			egg.Dead ();
-			update_action (new System.Action (act_before_end));
+			update_action (act_before_end);
 		}
 	}
 
 	public void act_before_end ()
 	{
 		if (action_timer > 1f) {
-			update_action (new System.Action (act_end));
+			update_action (act_end);
 		}
 	}
 
