@@ -47,8 +47,7 @@ public class Egg : BaconActor
 
 	public void Awake ()
 	{
-		var particle_resource_name = "Particle System";
-		if (!particle_resource) particle_resource = Resources.Load (particle_resource_name);
+		if (!particle_resource) particle_resource = Resources.Load ("Particle System");
 	}
 
 	public void Start ()
@@ -123,7 +122,7 @@ public class Egg : BaconActor
 				var dp = (touch.position - (Vector3)pre_pos) * MOVE_SPEED_SCALE;
 				dp.y *= -1;
 				target_position += (Vector2)dp;
-				target_position.x = clamp (target_position.x, BORDER_WIDTH, 640 - BORDER_WIDTH);
+				target_position.x = clamp (target_position.x, BORDER_WIDTH, Bacon.screen.width - BORDER_WIDTH);
 				target_position.y = clamp (target_position.y, BORDER_WIDTH, App.swipe_board_top - BORDER_WIDTH);
 			}
 			pre_pos = touch.position;

@@ -174,7 +174,7 @@ public class Result : BaconActor {
           new_record.x += dt * 3200;
           
           // 移動しきったら両方消す
-          if(new_record.x > 640 + new_record.width/2) {
+          if(new_record.x > Bacon.screen.width + new_record.width/2) {
             Destroy(new_record.gameObject);
             Destroy(new_record_fader.gameObject);
             new_record_fader = null;

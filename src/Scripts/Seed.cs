@@ -27,8 +27,7 @@ public class Seed : FlyingActor
 
 	public void Awake ()
 	{
-		var particle_resource_name = "Particle System";
-		if (!particle_resource) particle_resource = Resources.Load (particle_resource_name);
+		if (!particle_resource) particle_resource = Resources.Load ("Particle System");
 	}
 
 	public void Start ()
