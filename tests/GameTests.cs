@@ -28,6 +28,7 @@ public class GameTests
 	{
 		run ("Game");
 		Object.Destroy (GameObject.Find ("SeedController"));
+		foreach (Virus virus in Object.FindObjectsOfType (typeof(Virus))) Object.Destroy (virus.gameObject);
 		Player.command ("wait 1");
 	}
 
